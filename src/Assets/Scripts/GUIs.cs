@@ -382,6 +382,15 @@ public class GUIs : MonoBehaviour {
 	
 	void Start () {	
 		
+		if(!PlayerPrefs.HasKey("soundOnOff")){
+			PlayerPrefs.SetInt("soundOnOff", 1);
+		}
+		if(!PlayerPrefs.HasKey("musicOnOff")){
+			PlayerPrefs.SetInt("musicOnOff", 1);
+		}		
+		if(!PlayerPrefs.HasKey("OnlineHighScores")){
+			PlayerPrefs.SetInt("OnlineHighScores", 1);
+		}
 		float ekran;
 		
 	
@@ -449,15 +458,6 @@ public class GUIs : MonoBehaviour {
 		guiAction = true;
 		StartCoroutine(PetlaGUIs());
 		
-		if(!PlayerPrefs.HasKey("soundOnOff")){
-			PlayerPrefs.SetInt("soundOnOff", 1);
-		}
-		if(!PlayerPrefs.HasKey("musicOnOff")){
-			PlayerPrefs.SetInt("musicOnOff", 1);
-		}		
-		if(!PlayerPrefs.HasKey("OnlineHighScores")){
-			PlayerPrefs.SetInt("OnlineHighScores", 1);
-		}
 		
 				//flurry init
 		FlurryAndroid.onStartSession("YOUR_FLURRY_API_KEY", true, true);
@@ -2503,7 +2503,7 @@ public class GUIs : MonoBehaviour {
 			yield return www;
 			if(www.text == string.Empty){
 				string errorName = "Connection Error";
-				string errorScore = "0";
+				string errorScore = "000000";
 				HiNamesRank = errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName;
 				HiScoreRank = errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore;
 				Debug.Log("There was an error getting the high score: " + www.error);
@@ -2696,6 +2696,7 @@ public class GUIs : MonoBehaviour {
 	}
 	
 	private IEnumerator HighScoreRecordIn(){
+		gameStateScr.SaveData();
 		newHighScoreRecord.hidden = false;
 		newRecordTlo.hidden = false;
 		
