@@ -12,15 +12,19 @@ using Xunit;
 public class Play {
 	public string folder;
 	StringWriter output = new StringWriter();
+	static string folders = Path.Combine(Path.GetTempPath(), "EscapeFromHellTests");
 
 	static Play () {
+		if (Directory.Exists(folders)) {
+			Directory.Delete(folders, true);
+		}
 		if (Environment.GetEnvironmentVariable("http_proxy") == null) {
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 			Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
 		}
 	}
 
-	public Play (params string[] args) : this(Directory.CreateTempSubdirectory().FullName, args) {}
+	public Play (params string[] args) : this(Directory.CreateDirectory(Path.Combine(folders, Guid.NewGuid().ToString())).FullName, args) {}
 
 	public Play (string folder, string[] args) {
 		this.folder = folder;
