@@ -5,7 +5,7 @@ namespace UnityEngine {
 
 public struct Vector3 {
 	public float x, y, z;
-	public static readonly Vector3 zero = new Vector3(0, 0, 0), forward = new Vector3(0, 0, 1), up = new Vector3(0, 1, 0);
+	public static readonly Vector3 forward = new Vector3(0, 0, 1), up = new Vector3(0, 1, 0);
 
 	public Vector3 (float x, float y, float z) {
 		this.x = x;
@@ -29,10 +29,6 @@ public struct Vector3 {
 		if (m <= maxDistanceDelta || m == 0)
 			return target;
 		return current + d / m * maxDistanceDelta;
-	}
-
-	public override string ToString () {
-		return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
 	}
 }
 
@@ -122,14 +118,12 @@ public static class Mathf {
 	public static float Round (float f) { return (float)Math.Round(f); }
 	public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 	public static int Max (int a, int b) { return a > b ? a : b; }
-	public static float Max (float a, float b) { return a > b ? a : b; }
-	public static float Min (float a, float b) { return a < b ? a : b; }
 	public static float Abs (float f) { return Math.Abs(f); }
 }
 
 public struct Color {
 	public float r, g, b, a;
-	public static readonly Color white = new Color(1, 1, 1), red = new Color(1, 0, 0), black = new Color(0, 0, 0);
+	public static readonly Color white = new Color(1, 1, 1), red = new Color(1, 0, 0);
 
 	public Color (float r, float g, float b, float a) {
 		this.r = r;
@@ -150,7 +144,6 @@ public static class Random {
 	public static float value { get { return (float)rng.NextDouble(); } }
 	public static int seed { set { rng = new System.Random(value); } }
 	public static int Range (int min, int maxExclusive) { return maxExclusive > min ? rng.Next(min, maxExclusive) : min; }
-	public static float Range (float min, float max) { return min + (max - min) * value; }
 }
 
 }

@@ -11,7 +11,6 @@ public class AudioClip : Object {
 public class AudioSource : Behaviour {
 	public AudioClip clip, playing;
 	public float pitch = 1;
-	public bool isPlaying { get { return playing != null; } }
 	public void Play () { playing = clip; }
 	public void Stop () { playing = null; }
 	public void PlayOneShot (AudioClip clip, float volumeScale) { playing = clip; }
@@ -30,7 +29,6 @@ public class AnimationState {
 
 public class Animation : Behaviour {
 	Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-	public bool isPlaying { get; private set; }
 
 	public AnimationState this[string name] {
 		get {
@@ -45,8 +43,6 @@ public class Animation : Behaviour {
 	}
 
 	public bool Play (string name) {
-		if (states.ContainsKey(name))
-			isPlaying = true;
 		return states.ContainsKey(name);
 	}
 

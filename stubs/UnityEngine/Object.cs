@@ -116,7 +116,6 @@ public class GameObject : Object {
 	}
 
 	public Transform transform { get; private set; }
-	public bool activeSelf { get { return active; } }
 	public bool activeInHierarchy { get { return active && (transform.p == null || transform.p.gameObject.activeInHierarchy); } }
 	public Animation animation { get { return GetComponent<Animation>(); } }
 
@@ -254,7 +253,6 @@ public class Transform : Component {
 
 	public Vector3 forward { get { return rotation * Vector3.forward; } }
 	public Vector3 up { get { return rotation * Vector3.up; } }
-	public int childCount { get { return kids.Count; } }
 	public Transform GetChild (int index) { return kids[index]; }
 }
 

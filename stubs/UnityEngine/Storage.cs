@@ -50,7 +50,6 @@ public class WWW {
 	static HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(3) };
 	public string text = "", error;
 	public string data { get { return text; } }
-	public bool isDone { get { return true; } }
 	public WWW (string url) : this(url, null) {}
 
 	public WWW (string url, WWWForm form) {
