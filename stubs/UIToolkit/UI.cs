@@ -16,6 +16,6 @@ public class UI : MonoBehaviour {
 
 public class UIToolkit : MonoBehaviour {
 	public UISprite addSprite (string filename, int xPos, int yPos, int depth) {
-		return new UISprite { manager = this, imageName = filename, position = new Vector3(xPos, -yPos, depth) };
+		return new UISprite { imageName = filename, position = new Vector3(xPos, -yPos, depth) };
 	}
 }

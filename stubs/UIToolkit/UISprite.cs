@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class UISprite : UIObject {
 	public string imageName;
-	public UIToolkit manager;
 
 	internal UISprite () {}
 
@@ -50,7 +49,7 @@ public class UIButton : UITouchableSprite {
 	}
 
 	public static UIButton create (UIToolkit manager, string filename, string highlightedFilename, int xPos, int yPos, int depth) {
-		return new UIButton { manager = manager, imageName = filename, position = new Vector3(xPos, -yPos, depth) };
+		return new UIButton { imageName = filename, position = new Vector3(xPos, -yPos, depth) };
 	}
 
 	internal override void touched (bool began) {
@@ -67,7 +66,7 @@ public class UIToggleButton : UITouchableSprite {
 	UIToggleButton () {}
 
 	public static UIToggleButton create (UIToolkit manager, string filename, string selectedFilename, string highlightedFilename, int xPos, int yPos, int depth) {
-		return new UIToggleButton { manager = manager, imageName = filename, position = new Vector3(xPos, -yPos, depth) };
+		return new UIToggleButton { imageName = filename, position = new Vector3(xPos, -yPos, depth) };
 	}
 
 	internal override void touched (bool began) {

@@ -115,7 +115,7 @@ public static class Engine {
 	static void Hit (Collider a, Collider b) {
 		if (!a)
 			return;
-		Collision c = new Collision { collider = b, gameObject = b.gameObject };
+		Collision c = new Collision { collider = b };
 		foreach (Component m in a.gameObject.comps.ToArray())
 			if (m is Behaviour && m)
 				Call(m, "OnCollisionEnter", c);

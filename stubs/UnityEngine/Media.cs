@@ -90,7 +90,6 @@ public class SphereCollider : Collider {
 
 public class Collision {
 	public Collider collider;
-	public GameObject gameObject;
 }
 
 }

@@ -43,12 +43,7 @@ public class Object {
 	}
 
 	public static Object Instantiate (Object original) {
-		GameObject g = original is Component c ? c.gameObject : original as GameObject;
-		if (g == null) {
-			Object o = (Object)original.MemberwiseClone();
-			o.name += "(Clone)";
-			return o;
-		}
+		GameObject g = original is Component c ? c.gameObject : (GameObject)original;
 		Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 		GameObject n = Copy(g, map);
 		n.name = g.name + "(Clone)";
@@ -106,7 +101,6 @@ public class GameObject : Object {
 	public string tag = "Untagged";
 	internal bool active = true, keep;
 	internal List<Component> comps = new List<Component>();
-	public GameObject () : this("New Game Object") {}
 
 	public GameObject (string name) {
 		this.name = name;
