@@ -7,12 +7,6 @@ public class GameTests {
 		return Engine.objects.Where(o => o.activeInHierarchy && o.GetComponent<Enemy>() != null).ToArray();
 	}
 
-	static void LoseTheLastLife (GameManager gManager) {
-		gManager.lives = 1;
-		gManager.lanes = new float[] { 0 };
-		gManager.spawnTime = 100;
-	}
-
 	[Fact]
 	public void NewEscapeShowsTheHudSpawnsEnemiesAndScores () {
 		Play play = new Play();
@@ -102,7 +96,7 @@ public class GameTests {
 	[Fact]
 	public void GameOverContinuesOrGoesToTheMenu () {
 		Play play = new Play();
-		GameManager gManager = play.Escape(LoseTheLastLife);
+		GameManager gManager = play.Escape(Play.LastLife);
 		string[] screen = play.Screen("wait 4");
 		Assert.Contains("sprite gameOver.png alpha 1.00", screen);
 		Assert.Contains("button continued.png alpha 1.00", screen);

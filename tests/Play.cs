@@ -61,6 +61,13 @@ public class Play {
 		return manager;
 	}
 
+	// one life left, and the one enemy comes down the player's lane
+	public static void LastLife (GameManager gManager) {
+		gManager.lives = 1;
+		gManager.lanes = new float[] { 0 };
+		gManager.spawnTime = 100;
+	}
+
 	public static void SaveTable (string folder, params int[] scores) {
 		GameData data = new GameData();
 		for (int rank = 1; rank <= 10; rank++) {

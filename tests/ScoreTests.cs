@@ -3,9 +3,7 @@ using Xunit;
 
 public class ScoreTests {
 	static void HitWith (GameManager gManager, int score) {
-		gManager.lives = 1;
-		gManager.lanes = new float[] { 0 };
-		gManager.spawnTime = 100;
+		Play.LastLife(gManager);
 		gManager.score = score;
 	}
 
