@@ -108,5 +108,25 @@ public class Program {
 			Console.WriteLine("music: " + (clip ? clip.name : "none") + ", " + (audio.playing ? "playing" : "stopped")
 				+ ", pitch " + audio.pitch.ToString("0.00"));
 		}
+		// scene 2: what the renderer would draw of the run
+		GameObject manager = GameObject.FindWithTag("GameManager");
+		if (!manager) {
+			return;
+		}
+		Console.WriteLine("player" + Position(GameObject.FindWithTag("Player")));
+		foreach (GameObject obj in Engine.objects) {
+			Enemy enemyScr = obj.GetComponent<Enemy>();
+			if (enemyScr && obj.activeInHierarchy) {
+				GameObject shown = Array.Find(enemyScr.Enemies, child => child.activeInHierarchy);
+				Console.WriteLine("enemy " + obj.tag + " " + shown.name + Position(obj));
+			}
+		}
+		FXs fxScr = manager.GetComponent<FXs>();
+		Console.WriteLine("gates head: idle speed " + fxScr.gatesHead.animation["idle"].speed.ToString("0.00"));
+	}
+
+	static string Position (GameObject obj) {
+		Vector3 p = obj.transform.position;
+		return " at x " + p.x.ToString("0.00") + ", y " + p.y.ToString("0.00") + ", z " + p.z.ToString("0.00");
 	}
 }

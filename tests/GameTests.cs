@@ -17,6 +17,7 @@ public class GameTests {
 		Assert.Contains("music: music, playing, pitch 1.00", screen);
 		Assert.NotEmpty(Enemies());
 		Assert.True(Enemies().All(e => e.transform.position.z < gManager.spawnDistance));
+		Assert.Contains(screen, line => line.StartsWith("enemy "));
 		play.Do("wait 8");
 		Assert.True(gManager.score > 3);
 		Assert.Contains("text \"" + gManager.score.ToString("000000") + "\" alpha 1.00", play.Screen());
@@ -29,10 +30,8 @@ public class GameTests {
 		Transform player = GameObject.FindWithTag("Player").transform;
 		play.Do("wait 2.5", "down tloCzarne.png 1", "wait 0.2");
 		Assert.InRange(player.position.x, -1.5f, -0.5f);
-		play.Do("wait 1");
-		Assert.Equal(-2, player.position.x);
-		play.Do("up tloCzarne.png 1", "down tloCzarne.png 2", "wait 2", "up tloCzarne.png 2", "wait 0.5");
-		Assert.Equal(2, player.position.x);
+		Assert.Contains("player at x -2.00, y 0.00, z 0.00", play.Screen("wait 1"));
+		Assert.Contains("player at x 2.00, y 0.00, z 0.00", play.Screen("up tloCzarne.png 1", "down tloCzarne.png 2", "wait 2", "up tloCzarne.png 2", "wait 0.5"));
 	}
 
 	[Fact]
@@ -159,8 +158,7 @@ public class GameTests {
 		play.Do("tap pauseButton.png", "wait 1");
 		Assert.InRange(idle.speed, 0.1f, fxScr.headSpeed - 0.5f);
 		Assert.Equal(fxScr.headSpeed * play.gui.audio.pitch, idle.speed, 0.01f);
-		play.Do("tap pauseResume.png", "wait 2.5");
-		Assert.Equal(fxScr.headSpeed, idle.speed);
+		Assert.Contains("gates head: idle speed 2.30", play.Screen("tap pauseResume.png", "wait 2.5"));
 
 		Transform glow = Engine.objects.First(o => o.GetComponent<GlowPlaneOrient>() != null).transform;
 		Transform cam = Camera.main.transform;

@@ -19,6 +19,7 @@ public class MenuTests {
 		MenuIsBack(screen);
 		Assert.Contains("sprite escapeLogo.png alpha 1.00", screen);
 		Assert.Contains("music: intro, playing, pitch 1.00", screen);
+		Assert.DoesNotContain(screen, line => line.StartsWith("player"));
 	}
 
 	[Fact]
@@ -76,7 +77,7 @@ public class MenuTests {
 		Play play = new Play("--scores", "http://127.0.0.1:" + Play.FreePort());
 		string[] screen = play.Screen("wait 3", "tap highscores.png", "wait 2");
 		Assert.Contains("text \"" + string.Join(" | ", Enumerable.Repeat("Connection Error", 10)) + "\" alpha 1.00", screen);
-		Assert.Contains("text \"" + string.Join(" | ", Enumerable.Repeat("000000", 10)) + "\" alpha 1.00", screen);
+		Assert.Contains("text \"" + string.Join(" | ", Enumerable.Repeat("0", 10)) + "\" alpha 1.00", screen);
 		MenuIsBack(play.Screen("tap ok.png", "wait 3"));
 	}
 

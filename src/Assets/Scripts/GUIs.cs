@@ -2503,7 +2503,7 @@ public class GUIs : MonoBehaviour {
 			yield return www;
 			if(www.text == string.Empty){
 				string errorName = "Connection Error";
-				string errorScore = "000000";
+				string errorScore = "0";
 				HiNamesRank = errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName + "\n" + errorName;
 				HiScoreRank = errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore + "\n" + errorScore;
 				Debug.Log("There was an error getting the high score: " + www.error);
