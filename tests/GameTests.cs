@@ -67,10 +67,12 @@ public class GameTests {
 		Assert.Contains(screen, line => line.StartsWith("sprite angel.png"));
 		Assert.True(gManager.GetComponent<FXs>().angelParticles.GetComponent<ParticleSystem>().isPlaying);
 		Assert.Equal(2, gManager.lives);
+		Assert.Equal(3, gManager.maxNewLifes);
 		gManager.powers = 0;
 		gManager.addLives = 1;
 		play.Do("wait 5");
 		Assert.Equal(3, gManager.lives);
+		Assert.Equal(2, gManager.maxNewLifes);
 	}
 
 	[Fact]
@@ -96,12 +98,20 @@ public class GameTests {
 	public void GameOverContinuesOrGoesToTheMenu () {
 		Play play = new Play();
 		GameManager gManager = play.Escape(Play.LastLife);
+		gManager.score = gManager.levelPoints;
+		gManager.levelActualization();
+		gManager.score = 0;
 		string[] screen = play.Screen("wait 4");
 		Assert.Contains("sprite gameOver.png alpha 1.00", screen);
 		Assert.Contains("button continued.png alpha 1.00", screen);
 		play.Do("tap continued.png", "wait 1.5");
 		Assert.Equal(3, gManager.lives);
 		Assert.Equal(0, gManager.score);
+		Assert.Equal(10, gManager.Speed);
+		gManager.score = gManager.levelPoints;
+		gManager.levelActualization();
+		Assert.Equal(2, PlayerPrefs.GetInt("actualLevel"));
+		gManager.score = 0;
 		Assert.True(gManager.playerScr.canControll);
 		Assert.NotEmpty(Enemies());
 		gManager.lives = 1;

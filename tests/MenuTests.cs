@@ -15,7 +15,9 @@ public class MenuTests {
 
 	[Fact]
 	public void StartBringsTheMenuAndTheIntro () {
-		string[] screen = new Play().Screen("wait 3");
+		Play play = new Play();
+		Assert.Contains("GlobalScale 0.5", play.Do("wait 3"));
+		string[] screen = play.Screen();
 		MenuIsBack(screen);
 		Assert.Contains("sprite escapeLogo.png alpha 1.00", screen);
 		Assert.Contains("music: intro, playing, pitch 1.00", screen);

@@ -18,12 +18,17 @@ public class RulesTests {
 		Assert.Equal("PowerUp", star.tag);
 		Assert.True(star.GetComponent<Enemy>().Enemies[7].activeInHierarchy);
 		Assert.False(star.GetComponent<Enemy>().Enemies[0].activeInHierarchy);
-		Assert.Equal("LifePowerUp", spawn(0, 0, 1).tag);
+		GameObject life = spawn(0, 0, 1);
+		Assert.Equal("LifePowerUp", life.tag);
 		Assert.False(gManager.spawnLife);
 		Assert.Equal("PowerUp", spawn(0, 1, 1).tag);
 		gManager.spawnLife = true;
 		gManager.maxNewLifes = 0;
 		Assert.Equal("Enemy", spawn(0, 0, 1).tag);
+		// all spawned at one spot: only the player picks a power-up up
+		play.Do("wait 0.1");
+		Assert.True(life.activeInHierarchy);
+		Assert.Equal(0, gManager.maxNewLifes);
 	}
 
 	[Fact]

@@ -107,9 +107,11 @@ public class Enemy : MonoBehaviour
 	
 	void OnCollisionEnter (Collision collision)
 	{
-		if (collision.collider.tag == "Player" && gameObject.tag == "PowerUp" || gameObject.tag == "LifePowerUp"){
+		if (collision.collider.tag == "Player" && (gameObject.tag == "PowerUp" || gameObject.tag == "LifePowerUp")){
 			pool.Unspawn(gameObject);
-			gManager.maxNewLifes --;
+			if (gameObject.tag == "LifePowerUp"){
+				gManager.maxNewLifes --;
+			}
 		}
 	}
 	

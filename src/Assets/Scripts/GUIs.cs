@@ -395,9 +395,9 @@ public class GUIs : MonoBehaviour {
 		
 	
 		if (Screen.width > Screen.height){ 
-			ekran  = Screen.width / Screen.height;
+			ekran  = (float)Screen.width / Screen.height;
 		} else {
-			ekran  = Screen.height / Screen.width;
+			ekran  = (float)Screen.height / Screen.width;
 		}
 		
 		if(UI.isHD){
@@ -2355,10 +2355,11 @@ public class GUIs : MonoBehaviour {
 	}
 	
 	IEnumerator mmTloAnim(int parm){
-		if(parm == 0){
+		if(parm == 0 && !mmTlo.hidden){
 			var ani = mmTlo.alphaTo(0.3f,0,Easing.Linear.easeIn);
 			ani.autoreverse = false;
 			ani.onComplete = delegate(){
+				mmTlo.hidden = true;
 				mmTlo.destroy();
 			};
 		}
@@ -2482,6 +2483,10 @@ public class GUIs : MonoBehaviour {
 				}
 				overMainMenu.disabled = false;
 				
+			}
+			if(!newRecord && !freeVerEnd){
+				overRestart.disabled = false;
+				overMainMenu.disabled = false;
 			}
 		}else{
 			getHighScoreRank();
@@ -2838,7 +2843,7 @@ public class GUIs : MonoBehaviour {
 	
 	private IEnumerator onlineHighScoresIn(){
 	
-		StartCoroutine(GetScoreFromDB());
+		yield return StartCoroutine(GetScoreFromDB());
 
 		
 	
@@ -3046,7 +3051,7 @@ public class GUIs : MonoBehaviour {
 
 		ani2.onComplete = delegate(){
 				StartCoroutine(isNewRecord());
-				if(!newRecord && !freeVerEnd){
+				if(!newRecord && !freeVerEnd && PlayerPrefs.GetInt("OnlineHighScores") == 0){
 					overRestart.disabled = false;
 					overMainMenu.disabled = false;
 				}

@@ -23,6 +23,7 @@ public class GameManager : MonoBehaviour {
 	GUIs guiScr;
 	BreedPool pool;
 	int startLives;
+	float startSpeed;
 	int level = 1;
 	int nextLevel;
 
@@ -31,6 +32,7 @@ public class GameManager : MonoBehaviour {
 		guiScr.getManager();
 		pool = Breed.Instance().Create("Enemy", enemyPrefab);
 		startLives = lives;
+		startSpeed = Speed;
 	}
 	
 	public void startGame () {
@@ -69,6 +71,8 @@ public class GameManager : MonoBehaviour {
 	public void Restart () {
 		lives = startLives;
 		score = 0;
+		level = Mathf.Max(guiScr.startFromLevel, 1);
+		Speed = startSpeed + (level - 1) * levelSpeedUp;
 		nextLevel = levelPoints;
 		StopAllCoroutines();
 		StartCoroutine(spawnEnemies());
