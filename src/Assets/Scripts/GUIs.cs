@@ -750,16 +750,16 @@ public class GUIs : MonoBehaviour {
 	void yesOrNo(){
 		yesOrNoTlo = escapesSheet.addSprite("tlo.png",0,0,-7);
 		if(UI.isHD){
-			yesOrNoTlo.setSize((float)(Screen.width + 10), (float)(300));
+			yesOrNoTlo.setSize(Screen.width + 10, 300);
 		}else{
-			yesOrNoTlo.setSize((float)(Screen.width + 10), (float)(150));
+			yesOrNoTlo.setSize(Screen.width + 10, 150);
 		}
 		yesOrNoTlo.centerize();
 		yesOrNoTlo.positionCenter();
 		yesOrNoTlo.localScale =  new Vector3(1,1 * GlobalScale,-7);
 		
 		yesOrNoTlo2 = escapesSheet.addSprite("tloCzarne.png",0,0,-3);
-		yesOrNoTlo2.setSize((float)(Screen.width + 10), (float)(Screen.height + screenOffset));
+		yesOrNoTlo2.setSize(Screen.width + 10, Screen.height + screenOffset);
 		yesOrNoTlo2.centerize();
 		yesOrNoTlo2.positionCenter();
 		
@@ -767,7 +767,7 @@ public class GUIs : MonoBehaviour {
 		
 		yesOrNoNull = escapesSheet.addSprite("bialy.png",0,0,-7);
 		yesOrNoNull.centerize();
-		yesOrNoNull.setSize((float)(Screen.width),(float)((int)yesOrNoTlo.height));
+		yesOrNoNull.setSize(Screen.width,(int)yesOrNoTlo.height);
 		yesOrNoNull.positionCenter();
 		yesOrNoNull.hidden = true;
 		
@@ -895,9 +895,9 @@ public class GUIs : MonoBehaviour {
 		newRecordTlo = escapesSheet.addSprite("tlo.png",0,0,5);
 		newRecordTlo.centerize();
 		if(UI.isHD){
-			newRecordTlo.setSize((float)(Screen.width + 10), (float)(200));
+			newRecordTlo.setSize(Screen.width + 10, 200);
 		}else{
-			newRecordTlo.setSize((float)(Screen.width + 10), (float)(100));
+			newRecordTlo.setSize(Screen.width + 10, 100);
 		}
 		newRecordTlo.positionCenter();
 		newRecordTlo.positionFromTop(0.2f);
@@ -1092,7 +1092,7 @@ public class GUIs : MonoBehaviour {
 	void blackFadeInOff(){
 		blackTlo = escapesSheet.addSprite("tloCzarne.png",0,0,fadeInOutDepth);
 		blackTlo.centerize();
-		blackTlo.setSize((float)(Screen.width + screenOffset), (float)(Screen.height + screenOffset));
+		blackTlo.setSize(Screen.width + screenOffset, Screen.height + screenOffset);
 		blackTlo.positionCenter();
 		blackTlo.hidden = true;
 	}
@@ -1102,7 +1102,7 @@ public class GUIs : MonoBehaviour {
 	void Images(){
 		mmTlo =  imagesSpritesSheet.addSprite("tloMm.png",0,0,fadeInOutDepth + 20);
 		mmTlo.centerize();
-		mmTlo.setSize((float)(Screen.width + 8), (float)(Screen.height + 8));
+		mmTlo.setSize(Screen.width + 8, Screen.height + 8);
 		mmTlo.positionCenter();
 		mmTlo.alphaTo(0.01f,0,Easing.Linear.easeOut);
 		mmTlo.hidden = true;
@@ -1112,9 +1112,9 @@ public class GUIs : MonoBehaviour {
 	void fullVerInfo(){
 		fullVersionInfoTlo = escapesSheet.addSprite("tlo.png",0,0,optionsDepth);
 		if(UI.isHD){
-			fullVersionInfoTlo.setSize((float)(Screen.width + 10), (float)(600));
+			fullVersionInfoTlo.setSize(Screen.width + 10, 600);
 		}else{
-			fullVersionInfoTlo.setSize((float)(Screen.width + 10), (float)(300));
+			fullVersionInfoTlo.setSize(Screen.width + 10, 300);
 		}
 		fullVersionInfoTlo.centerize();
 		
@@ -1122,7 +1122,7 @@ public class GUIs : MonoBehaviour {
 		
 		fullVersionInfoNull = escapesSheet.addSprite("bialy.png",0,0,optionsDepth);
 		fullVersionInfoNull.centerize();
-		fullVersionInfoNull.setSize((float)((int)fullVersionInfoTlo.width),(float)((int)fullVersionInfoTlo.height));
+		fullVersionInfoNull.setSize((int)fullVersionInfoTlo.width,(int)fullVersionInfoTlo.height);
 		fullVersionInfoNull.hidden = true;
 		
 		fullVersionInfoLabel = escapesSheet.addSprite("fullVerInfo.png",0,0,optionsDepth);
@@ -1337,16 +1337,16 @@ public class GUIs : MonoBehaviour {
 		
 		choiceTlo2 = escapesSheet.addSprite("tloCzarne.png",0,0,optionsDepth);
 		choiceTlo2.centerize();
-		choiceTlo2.setSize((float)(Screen.width + screenOffset), (float)(Screen.height + screenOffset));
+		choiceTlo2.setSize(Screen.width + screenOffset, Screen.height + screenOffset);
 		choiceTlo2.positionCenter();
 		
 		
 		continuedTlo = escapesSheet.addSprite("tlo.png",0,0,optionsDepth);
 		continuedTlo.centerize();
 		if(UI.isHD){
-			continuedTlo.setSize((float)(Screen.width + 10), (float)(500));
+			continuedTlo.setSize(Screen.width + 10, 500);
 		}else{
-			continuedTlo.setSize((float)(Screen.width + 10), (float)(250));
+			continuedTlo.setSize(Screen.width + 10, 250);
 		}
 		
 		continuedTlo.positionCenter();
@@ -1356,7 +1356,7 @@ public class GUIs : MonoBehaviour {
 		continuedNull.hidden = true;
 		continuedNull.positionCenter();
 		
-		continuedNull.setSize((float)(Screen.width ),((float)(int)continuedTlo.height));
+		continuedNull.setSize(Screen.width,(int)continuedTlo.height);
 	
 		continuedTlo.localScale =  new Vector3(1,1 * GlobalScale,1);
 		
@@ -1510,9 +1510,9 @@ public class GUIs : MonoBehaviour {
 		pauseTlo = escapesSheet.addSprite("tlo.png",0,0,10);
 		pauseTlo.centerize();
 		if(UI.isHD){
-			pauseTlo.setSize((float)(Screen.width + 10), (float)(450));
+			pauseTlo.setSize(Screen.width + 10, 450);
 		}else{
-			pauseTlo.setSize((float)(Screen.width + 10), (float)(225));
+			pauseTlo.setSize(Screen.width + 10, 225);
 		}
 		pauseTlo.positionCenter();
 		
@@ -1521,7 +1521,7 @@ public class GUIs : MonoBehaviour {
 		pauseNull.centerize();
 		
 		
-		pauseNull.setSize((float)(Screen.width + 10),(float)((int)pauseTlo.height));
+		pauseNull.setSize(Screen.width + 10,(int)pauseTlo.height);
 		pauseNull.positionCenter();
 		pauseNull.hidden = true;
 		
@@ -1588,9 +1588,9 @@ public class GUIs : MonoBehaviour {
 		overTlo = escapesSheet.addSprite("tlo.png",0,0,0);
 		overTlo.centerize();
 		if(UI.isHD){
-			overTlo.setSize((float)(Screen.width + 10), (float)(450));
+			overTlo.setSize(Screen.width + 10, 450);
 		}else{
-			overTlo.setSize((float)(Screen.width + 10), (float)(225));
+			overTlo.setSize(Screen.width + 10, 225);
 		}
 		overTlo.positionCenter();
 		
@@ -1599,7 +1599,7 @@ public class GUIs : MonoBehaviour {
 		overNull.centerize();
 		
 		
-		overNull.setSize((float)(Screen.width + 10),((float)(int)overTlo.height));
+		overNull.setSize(Screen.width + 10,(int)overTlo.height);
 		overNull.positionCenter();
 		overNull.hidden = true;
 		
@@ -1683,9 +1683,9 @@ public class GUIs : MonoBehaviour {
 		
 		optionsTlo = escapesSheet.addSprite("tlo.png",0,0,optionsDepth);
 		if(UI.isHD){
-			optionsTlo.setSize((float)(Screen.width + 10), (float)(650));
+			optionsTlo.setSize(Screen.width + 10, 650);
 		}else{
-			optionsTlo.setSize((float)(Screen.width + 10), (float)(325));
+			optionsTlo.setSize(Screen.width + 10, 325);
 		}
 		optionsTlo.centerize();
 		
@@ -1693,7 +1693,7 @@ public class GUIs : MonoBehaviour {
 		
 		optionsNull = escapesSheet.addSprite("bialy.png",0,0,optionsDepth);
 		optionsNull.centerize();
-		optionsNull.setSize((float)((int)optionsTlo.width),(float)((int)optionsTlo.height));
+		optionsNull.setSize((int)optionsTlo.width,(int)optionsTlo.height);
 		optionsNull.hidden = true;
 		
 		optionsLabel = escapesSheet.addSprite("options2.png",0,0,optionsDepth);
@@ -1924,7 +1924,7 @@ public class GUIs : MonoBehaviour {
 	
 		helpNull.centerize();
 		helpNull.positionCenter();
-		helpNull.setSize((float)(Screen.width),(float)(Screen.height));
+		helpNull.setSize(Screen.width,Screen.height);
 		
 		helpNull.hidden = true;
 		
@@ -1975,7 +1975,7 @@ public class GUIs : MonoBehaviour {
 		eHighNull = escapesSheet.addSprite("bialy.png",0,0,optionsDepth);
 		eHighNull.centerize();
 		eHighNull.positionCenter();
-		eHighNull.setSize((float)(Screen.width),(float)(Screen.height));
+		eHighNull.setSize(Screen.width,Screen.height);
 		eHighNull.hidden = true;		
 		eHighLabel.parentUIObject = eHighNull;
 		
@@ -2068,7 +2068,7 @@ public class GUIs : MonoBehaviour {
 	
 	void TapToContinued(){
 		tapToContinue = UIButton.create(escapesSheet,"tloCzarne.png","tloCzarne.png",0,0,-5);
-		tapToContinue.setSize((float)(Screen.width + screenOffset), (float)(Screen.height + screenOffset));
+		tapToContinue.setSize(Screen.width + screenOffset, Screen.height + screenOffset);
 		tapToContinue.centerize();
 		tapToContinue.positionCenter();
 		tapToContinue.onTouchUpInside += delegate(UIButton sender) { 
