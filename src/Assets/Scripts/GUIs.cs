@@ -2447,7 +2447,6 @@ public class GUIs : MonoBehaviour {
 				anarchyConnected = true;
 				Score = www.text;
 				string[] received_data = Regex.Split(www.data,"</next>");
-				int scores = (received_data.Length-1)/2;
 				
 				if(gManager.score > int.Parse(received_data[1]) || gManager.score > int.Parse(received_data[3]) || gManager.score > int.Parse(received_data[5]) || gManager.score > int.Parse(received_data[7]) || gManager.score > int.Parse(received_data[9]) || gManager.score > int.Parse(received_data[11]) || gManager.score > int.Parse(received_data[13]) || gManager.score > int.Parse(received_data[15]) || gManager.score > int.Parse(received_data[17]) || gManager.score > int.Parse(received_data[19])){
 					newRecord = true;
@@ -2472,7 +2471,6 @@ public class GUIs : MonoBehaviour {
 			}else{
 				Score = www.text;
 				string[] received_data = Regex.Split(www.data,"</next>");
-				int scores = (received_data.Length-1)/2;
 
 				
 				yield return new WaitForSeconds(1f);
@@ -2515,7 +2513,6 @@ public class GUIs : MonoBehaviour {
 			}else{
 				Score = www.text;
 				string[] received_data = Regex.Split(www.data,"</next>");
-				int scores = (received_data.Length-1)/2;
 
 				HiNamesRank = received_data[0] + "\n" + received_data[2] + "\n" + received_data[4] + "\n" + received_data[6] + "\n" + received_data[8] + "\n" + received_data[10] + "\n" + received_data[12] + "\n" + received_data[14] + "\n" + received_data[16] + "\n" + received_data[18];
 				HiScoreRank = int.Parse(received_data[1]).ToString("000000") + "\n" + int.Parse(received_data[3]).ToString("000000") + "\n" + int.Parse(received_data[5]).ToString("000000") + "\n" + int.Parse(received_data[7]).ToString("000000") + "\n" + int.Parse(received_data[9]).ToString("000000") + "\n" + int.Parse(received_data[11]).ToString("000000") + "\n" + int.Parse(received_data[13]).ToString("000000") + "\n" + int.Parse(received_data[15]).ToString("000000") + "\n" + int.Parse(received_data[17]).ToString("000000") + "\n" + int.Parse(received_data[19]).ToString("000000");
@@ -2529,12 +2526,10 @@ public class GUIs : MonoBehaviour {
 	}
 	
 	IEnumerator PostScore(string name,int score) {
-		string _name = name;
-		int _score  = score;
-		string hash = Md5Sum(_name + _score + secretKey).ToLower();
+		string hash = Md5Sum(name + score + secretKey).ToLower();
 		WWWForm form = new WWWForm();
-		form.AddField("name",_name);
-		form.AddField("score",_score);
+		form.AddField("name",name);
+		form.AddField("score",score);
 		form.AddField("hash",hash);
 		WWW www = new WWW(PostScoreUrl,form);
 		WindowTitel = "Wait";
@@ -2563,12 +2558,9 @@ public class GUIs : MonoBehaviour {
 	
 	public int newWidth(int maxHeight,int imgHeight,int imgWidth){
 		
-		double aspect = ((double)Screen.height)/((double)imgHeight);
+		double aspect = (double)Screen.height / imgHeight;
 
-		int width  = (int)(imgWidth * aspect);
-		int height = (int)(imgHeight * aspect);
-		
-		return width;
+		return (int)(imgWidth * aspect);
 	}	
 
 	IEnumerator yesOrNoIn(int parm){
