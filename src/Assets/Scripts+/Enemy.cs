@@ -37,39 +37,39 @@ public class Enemy : MonoBehaviour
 			Enemies[index].SetActiveRecursively(true);
 		}
 
-		switch (index) {
-		case 0:
+		switch ((EnemyT)index) {
+		case EnemyT.Diabolo:
 			gameObject.tag = "Enemy";
 			break;
-		case 1:
+		case EnemyT.Frog:
 			gameObject.tag = "Enemy";
 			break;
-		case 2:
+		case EnemyT.Monster:
 			gameObject.tag = "Enemy";
 			break;
-		case 3:
+		case EnemyT.Ghost:
 			gameObject.tag = "Enemy";
 			break;
-		case 4:
+		case EnemyT.Octopus:
 			gameObject.tag = "Enemy";
 			break;
-		case 5:
+		case EnemyT.Beetle:
 			gameObject.tag = "Enemy";
 			break;
-		case 7:
+		case EnemyT.Star:
 			gameObject.tag = "PowerUp";
 			break;
-		case 9:
+		case EnemyT.newLife:
 			gameObject.tag = "LifePowerUp";
 			gManager.spawnLife = false;
 			break;
-		case 6:
+		case EnemyT.Null:
 			gameObject.tag = "PowerUp";
 			break;
-		case 8:
+		case EnemyT.Null2:
 			gameObject.tag = "PowerUp";
 			break;
-		case 10:
+		case EnemyT.Null3:
 			gameObject.tag = "PowerUp";
 			break;
 		}
@@ -129,10 +129,10 @@ public class Enemy : MonoBehaviour
 			rand = Random.Range (0, 6);
 		}			
 		if(Random.value < gManager.powers){
-			rand = 7;
+			rand = (int)EnemyT.Star;
 		}
 		if(Random.value < gManager.addLives && gManager.maxNewLifes > 0 && gManager.spawnLife){
-			rand = 9;
+			rand = (int)EnemyT.newLife;
 		}
 		GetEnemytype (rand);
 		jump = true;
